@@ -1,0 +1,35 @@
+using Common;
+using IDAL;
+using Model;
+using System;
+using System.Data;
+using System.Data.Odbc;
+
+namespace DAL
+{
+    public class StatisticalDAL:IStatisticalDAL
+    {
+        /// <summary>
+        /// 厂商获取统计信息
+        /// </summary>
+        /// <param name="reportType">报表类型</param>
+        /// <param name="pageIndex">当前页码</param>
+        /// <param name="pageSize">当前页数量上限</param>
+        /// <returns></returns>
+        public object  GetReport(string reportType, Int32 pageIndex, Int32 pageSize)
+        {
+            string sql = @"";
+
+            string conn = ConfigManage.GetErpDsn();
+
+            OdbcParameter[] para = new OdbcParameter[]
+            {
+                new OdbcParameter("rows",pageSize),
+                new OdbcParameter("filter",(pageIndex-1)*pageSize+1),
+                 new OdbcParameter("tabName","comm_shop")
+            };
+
+            return DAL.OdbcHelper.GetList<Comm_Shop>(conn, CommandType.Text, sql, para);
+        }
+    }
+}
