@@ -404,7 +404,7 @@ namespace Web
                 }
                 int PageCount = 1;
                 int totalCount = GetDataCount(appKey, pageIndex, pageSize, "comm_shop", ref PageCount);
-                List<Comm_Shop> list = CommShopBLL.GetCommShop(appKey, organ, pageIndex, pageSize, ref totalCount);
+                List<Comm_Shop> list = CommShopBLL.GetCommShop(appKey, organ, pageIndex, pageSize, out totalCount);
                 Dictionary<string, object> Data = new Dictionary<string, object>();
                 Data.Add("totalCount", totalCount);
                 Data.Add("dataCount", list.Count);

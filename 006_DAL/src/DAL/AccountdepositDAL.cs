@@ -5,7 +5,6 @@ using System.Data.Odbc;
 using IDAL;
 using System.Data;
 using Model;
-using Model.Status;
 using Model.CRM;
 using System.Dynamic;
 

@@ -4,7 +4,6 @@ using System.Data.Odbc;
 using IDAL;
 using System.Data;
 using Model;
-using Model.Status;
 using Model.CRM;
 using System.Dynamic;
 

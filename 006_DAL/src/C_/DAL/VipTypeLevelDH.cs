@@ -4,7 +4,6 @@ using System.Data.Odbc;
 using Model;
 using IDAL;
 using Common;
-using Model.Other;
 using Model.CRM;
 namespace DAL
 {
