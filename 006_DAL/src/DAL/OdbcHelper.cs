@@ -100,15 +100,25 @@ namespace DAL
         }
 
         /// <summary>
-        /// 生成命令：:name 换成 ?，参数按标记顺序加入
+        /// 生成命令：:name 换成 ?，参数按标记顺序加入（按名称取参数，名称不存在时取同位置的参数）
         /// </summary>
         private static OdbcCommand PrepareCommand(OdbcConnection conn, OdbcTransaction trans, CommandType cmdType, string cmdText, OdbcParameter[] parms)
         {
-            OdbcCommand cmd = new OdbcCommand(Regex.Replace(cmdText, @"(?<![\w:]):[A-Za-z_]\w*", "?"), conn, trans) { CommandType = cmdType };
-            foreach (OdbcParameter p in parms ?? new OdbcParameter[0])
+            OdbcCommand cmd = new OdbcCommand { Connection = conn, Transaction = trans, CommandType = cmdType };
+            List<OdbcParameter> source = new List<OdbcParameter>(parms ?? new OdbcParameter[0]);
+            int position = 0;
+            cmd.CommandText = Regex.Replace(cmdText, @"(?<![\w:]):([A-Za-z_]\w*)", m =>
             {
+                OdbcParameter p = source.Find(s => string.Equals(s.ParameterName, m.Groups[1].Value, StringComparison.OrdinalIgnoreCase))
+                    ?? (position < source.Count ? source[position] : null);
+                position++;
+                if (p == null)
+                {
+                    return m.Value;
+                }
                 cmd.Parameters.Add(new OdbcParameter(p.ParameterName, p.Value ?? DBNull.Value));
-            }
+                return "?";
+            });
             return cmd;
         }
     }

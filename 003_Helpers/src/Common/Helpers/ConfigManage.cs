@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Concurrent;
 using System.Configuration;
 using System.Web;
 using System.Web.Configuration;
@@ -9,6 +11,11 @@ namespace Common
     /// </summary>
     public class ConfigManage
     {
+        /// <summary>
+        /// 运行中写入的配置（同时保存到配置文件）
+        /// </summary>
+        private static readonly ConcurrentDictionary<string, string> written = new ConcurrentDictionary<string, string>();
+
         /// <summary>
         /// ERP数据源连接串，多个用逗号隔开
         /// </summary>
@@ -51,7 +58,7 @@ namespace Common
         {
             Configuration config = HttpContext.Current != null
                 ? WebConfigurationManager.OpenWebConfiguration(HttpRuntime.AppDomainAppVirtualPath)
-                : ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                : ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None);
             if (config.AppSettings.Settings[key] == null)
             {
                 config.AppSettings.Settings.Add(key, value);
@@ -61,7 +68,7 @@ namespace Common
                 config.AppSettings.Settings[key].Value = value;
             }
             config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
+            written[key] = value;
         }
 
         /// <summary>
@@ -71,7 +78,8 @@ namespace Common
         /// <param name="defaultValue">未配置时的默认值</param>
         public static string GetAppSetting(string key, string defaultValue)
         {
-            return ConfigurationManager.AppSettings[key] ?? defaultValue;
+            string value;
+            return written.TryGetValue(key, out value) ? value : ConfigurationManager.AppSettings[key] ?? defaultValue;
         }
     }
 }

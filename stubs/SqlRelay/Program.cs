@@ -1,0 +1,137 @@
+// Stand-in for the ERP/CRM database server (Sybase SQL Anywhere), part 2 of 2:
+// a relay between psqlODBC and PostgreSQL. It passes the PostgreSQL protocol through
+// untouched and rewrites only the SQL text of Query ('Q') and Parse ('P') messages,
+// one rule per SQL Anywhere construct that the project sends and PostgreSQL cannot parse.
+// Usage: mono SqlRelay.exe <listenPort> <postgresPort>
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+
+namespace SqlRelay
+{
+    public static class Rules
+    {
+        const RegexOptions I = RegexOptions.IgnoreCase | RegexOptions.Singleline;
+
+        static readonly string[] Styles = { "111", "YYYY/MM/DD", "108", "HH24:MI:SS", "23", "YYYY-MM-DD", "14", "HH24:MI:SS:MS" };
+
+        public static string Rewrite(string sql)
+        {
+            // TOP n START AT m  ->  LIMIT n OFFSET m-1 at the end of the statement
+            Match top = Regex.Match(sql, @"\bTOP\s+'?(\d+)'?\s+START\s+AT\s+'?(\d+)'?", I);
+            if (top.Success)
+            {
+                sql = sql.Remove(top.Index, top.Length).TrimEnd(' ', '\r', '\n', '\t', ';')
+                    + " LIMIT " + top.Groups[1].Value + " OFFSET " + (int.Parse(top.Groups[2].Value) - 1);
+            }
+            // convert(varchar|char, expr, style)  ->  to_char(expr, format)
+            sql = Regex.Replace(sql, @"\bconvert\s*\(\s*(?:varchar|char)\s*,\s*((?:[^(),]|\([^()]*\))+?)\s*,\s*(\d+)\s*\)", m =>
+            {
+                int i = Array.IndexOf(Styles, m.Groups[2].Value);
+                return i < 0 ? m.Value : "to_char(" + m.Groups[1].Value + ", '" + Styles[i + 1] + "')";
+            }, I);
+            // DELETE table WHERE ...  ->  DELETE FROM table WHERE ...
+            sql = Regex.Replace(sql, @"^(\s*)DELETE\s+(?!FROM\b)", "$1DELETE FROM ", I);
+            // procedure call without CALL: name arg, arg  (or ODBC { call name arg, arg })
+            sql = Regex.Replace(sql, @"^\s*(?:\{\s*call\s+)?(up_\w+)\s*\(?(.*?)\)?\s*\}?\s*;?\s*$", "CALL $1($2)", I);
+            return sql;
+        }
+    }
+
+    class Program
+    {
+        static int pgPort;
+
+        static void Main(string[] args)
+        {
+            int listenPort = int.Parse(args[0]);
+            pgPort = int.Parse(args[1]);
+            TcpListener listener = new TcpListener(IPAddress.Loopback, listenPort);
+            listener.Start();
+            Console.WriteLine("relay 127.0.0.1:" + listenPort + " -> 127.0.0.1:" + pgPort);
+            while (true)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                new Thread(() => Serve(client)) { IsBackground = true }.Start();
+            }
+        }
+
+        static void Serve(TcpClient client)
+        {
+            using (client)
+            using (TcpClient server = new TcpClient("127.0.0.1", pgPort))
+            {
+                client.NoDelay = server.NoDelay = true;
+                Stream fromClient = client.GetStream(), toServer = server.GetStream();
+                new Thread(() => { try { server.GetStream().CopyTo(client.GetStream()); } catch { } client.Close(); }) { IsBackground = true }.Start();
+                try
+                {
+                    // startup phase: untyped messages (SSLRequest/GSSENCRequest come before the StartupMessage)
+                    while (true)
+                    {
+                        byte[] len = ReadExactly(fromClient, 4);
+                        byte[] body = ReadExactly(fromClient, Int32(len, 0) - 4);
+                        toServer.Write(len, 0, 4);
+                        toServer.Write(body, 0, body.Length);
+                        int code = Int32(body, 0);
+                        if (code != 80877103 && code != 80877104) break;
+                    }
+                    while (true)
+                    {
+                        byte[] type = ReadExactly(fromClient, 1);
+                        byte[] len = ReadExactly(fromClient, 4);
+                        byte[] body = ReadExactly(fromClient, Int32(len, 0) - 4);
+                        if (type[0] == 'Q') body = RewriteAt(body, 0);
+                        if (type[0] == 'P') body = RewriteAt(body, Array.IndexOf(body, (byte)0) + 1);
+                        toServer.WriteByte(type[0]);
+                        toServer.Write(BigEndian(body.Length + 4), 0, 4);
+                        toServer.Write(body, 0, body.Length);
+                    }
+                }
+                catch (EndOfStreamException) { }
+                catch (IOException) { }
+            }
+        }
+
+        static byte[] RewriteAt(byte[] body, int start)
+        {
+            int end = Array.IndexOf(body, (byte)0, start);
+            string sql = Encoding.UTF8.GetString(body, start, end - start);
+            string rewritten = Rules.Rewrite(sql);
+            if (rewritten == sql) return body;
+            Console.WriteLine("rewrote: " + sql.Replace('\n', ' ') + "\n     as: " + rewritten.Replace('\n', ' '));
+            byte[] text = Encoding.UTF8.GetBytes(rewritten);
+            byte[] result = new byte[start + text.Length + body.Length - end];
+            Array.Copy(body, 0, result, 0, start);
+            Array.Copy(text, 0, result, start, text.Length);
+            Array.Copy(body, end, result, start + text.Length, body.Length - end);
+            return result;
+        }
+
+        static byte[] ReadExactly(Stream s, int n)
+        {
+            byte[] buffer = new byte[n];
+            for (int read = 0; read < n;)
+            {
+                int r = s.Read(buffer, read, n - read);
+                if (r <= 0) throw new EndOfStreamException();
+                read += r;
+            }
+            return buffer;
+        }
+
+        static int Int32(byte[] b, int i)
+        {
+            return (b[i] << 24) | (b[i + 1] << 16) | (b[i + 2] << 8) | b[i + 3];
+        }
+
+        static byte[] BigEndian(int v)
+        {
+            return new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
+        }
+    }
+}
