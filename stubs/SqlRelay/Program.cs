@@ -92,8 +92,7 @@ namespace SqlRelay
                         toServer.Write(body, 0, body.Length);
                     }
                 }
-                catch (EndOfStreamException) { }
-                catch (IOException) { }
+                catch (Exception) { } // either side closed the connection
             }
         }
 
