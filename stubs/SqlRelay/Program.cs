@@ -34,8 +34,8 @@ namespace SqlRelay
                 int i = Array.IndexOf(Styles, m.Groups[2].Value);
                 return i < 0 ? m.Value : "to_char(" + m.Groups[1].Value + ", '" + Styles[i + 1] + "')";
             }, I);
-            // DELETE table WHERE ...  ->  DELETE FROM table WHERE ...
-            sql = Regex.Replace(sql, @"^(\s*)DELETE\s+(?!FROM\b)", "$1DELETE FROM ", I);
+            // DELETE table WHERE ...  ->  DELETE FROM table WHERE ...  (psqlODBC may put "BEGIN;" in front)
+            sql = Regex.Replace(sql, @"(^|;)(\s*)DELETE\s+(?!FROM\b)", "$1$2DELETE FROM ", I);
             // procedure call without CALL: name arg, arg  (or ODBC { call name arg, arg })
             sql = Regex.Replace(sql, @"^\s*(?:\{\s*call\s+)?(up_\w+)\s*\(?(.*?)\)?\s*\}?\s*;?\s*$", "CALL $1($2)", I);
             return sql;
