@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Stand-in for the ERP and CRM database servers (Sybase SQL Anywhere): a private PostgreSQL
 # cluster on 127.0.0.1 loaded with stubs/sql/*.sql, behind the SQL relay (stubs/SqlRelay).
-# Usage: bash stubs/db.sh start | stop     (ports: PG_PORT, default 55432; RELAY_PORT, default 55433)
+# Usage: bash stubs/db.sh start | stop | status     (ports: PG_PORT, default 55432; RELAY_PORT, default 55433)
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 run="$here/../.run"
@@ -31,6 +31,9 @@ start)
     for _ in $(seq 50); do (echo > "/dev/tcp/127.0.0.1/$RELAY_PORT") 2>/dev/null && break; sleep 0.2; done
     echo "database stand-in: PostgreSQL 127.0.0.1:$PG_PORT, relay 127.0.0.1:$RELAY_PORT"
     ;;
+status)
+    [ -f "$run/db.data" ] && [ -f "$run/relay.pid" ] && kill -0 "$(cat "$run/relay.pid")" 2>/dev/null
+    ;;
 stop)
     if [ -f "$run/relay.pid" ]; then kill "$(cat "$run/relay.pid")" 2>/dev/null || true; rm -f "$run/relay.pid"; fi
     if [ -f "$run/db.data" ]; then
@@ -40,5 +43,5 @@ stop)
     fi
     ;;
 *)
-    echo "usage: $0 start|stop" >&2; exit 2 ;;
+    echo "usage: $0 start|stop|status" >&2; exit 2 ;;
 esac
