@@ -23,7 +23,11 @@ start)
         -o "-c listen_addresses=127.0.0.1 -p $PG_PORT -k $data" start >/dev/null
     sql -U postgres -c "CREATE ROLE erp LOGIN" -c "CREATE ROLE crm LOGIN" -c "CREATE DATABASE erp OWNER erp"
     sql -U postgres -d erp -c "GRANT ALL ON SCHEMA public TO erp, crm;"
-    sql -U erp -d erp -f "$here/sql/erp.sql"
+    sql -U erp -d erp -f "$here/sql/erp.sql" -f "$here/sql/crm.sql"
+    # each DSN finds its own tables without a schema: the CRM its vellelix tables first
+    sql -U postgres -d erp -c "ALTER ROLE erp SET search_path = public, vellelix" -c "ALTER ROLE crm SET search_path = vellelix, public" \
+        -c "GRANT ALL ON ALL TABLES IN SCHEMA public, wuerp, wumaster, wueb, wuhis, vellelix TO crm" \
+        -c "GRANT USAGE ON SCHEMA wuerp, wumaster, wueb, wuhis, vellelix TO crm" -c "GRANT ALL ON ALL SEQUENCES IN SCHEMA public TO crm"
     exe="$here/SqlRelay/bin/Debug/SqlRelay.exe"
     [ -f "$exe" ] || dotnet build "$here/SqlRelay/SqlRelay.csproj" -v q -nologo >/dev/null
     setsid nohup mono "$exe" "$RELAY_PORT" "$PG_PORT" > "$run/relay.log" 2>&1 &

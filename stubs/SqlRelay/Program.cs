@@ -17,28 +17,106 @@ namespace SqlRelay
     {
         const RegexOptions I = RegexOptions.IgnoreCase | RegexOptions.Singleline;
 
-        static readonly string[] Styles = { "111", "YYYY/MM/DD", "108", "HH24:MI:SS", "23", "YYYY-MM-DD", "14", "HH24:MI:SS:MS" };
+        // an expression in balanced parentheses, and an argument that may hold some
+        const string Paren = @"\((?>[^()]+|\((?<d>)|\)(?<-d>))*(?(d)(?!))\)";
+        const string Arg = @"(?:[^(),]|" + Paren + @")+?";
+
+        static readonly string[] Styles = { "111", "YYYY/MM/DD", "108", "HH24:MI:SS", "23", "YYYY-MM-DD", "14", "HH24:MI:SS:MS", "120", "YYYY-MM-DD HH24:MI:SS" };
 
         public static string Rewrite(string sql)
         {
-            // TOP n START AT m  ->  LIMIT n OFFSET m-1 at the end of the statement
-            Match top = Regex.Match(sql, @"\bTOP\s+'?(\d+)'?\s+START\s+AT\s+'?(\d+)'?", I);
+            // TOP n [START AT m]  ->  LIMIT n [OFFSET m-1] at the end of the statement
+            Match top = Regex.Match(sql, @"\bTOP\s+'?(\d+)'?(?:\s+START\s+AT\s+'?(\d+)'?)?", I);
             if (top.Success)
             {
-                sql = sql.Remove(top.Index, top.Length).TrimEnd(' ', '\r', '\n', '\t', ';')
-                    + " LIMIT " + top.Groups[1].Value + " OFFSET " + (int.Parse(top.Groups[2].Value) - 1);
+                sql = sql.Remove(top.Index, top.Length).TrimEnd(' ', '\r', '\n', '\t', ';') + " LIMIT " + top.Groups[1].Value
+                    + (top.Groups[2].Success ? " OFFSET " + (int.Parse(top.Groups[2].Value) - 1) : "");
             }
-            // convert(varchar|char, expr, style)  ->  to_char(expr, format)
-            sql = Regex.Replace(sql, @"\bconvert\s*\(\s*(?:varchar|char)\s*,\s*((?:[^(),]|\([^()]*\))+?)\s*,\s*(\d+)\s*\)", m =>
+            // dateadd(mm, n, d)  ->  dateadd('mm', n, d): the date part is a keyword, not a column
+            sql = Regex.Replace(sql, @"\bdateadd\s*\(\s*([a-z]+)\s*,", "dateadd('$1',", I);
+            // convert(varchar[(n)]|char, expr, style)  ->  to_char(expr, format)
+            sql = Regex.Replace(sql, @"\bconvert\s*\(\s*(?:varchar|char)\s*(?:\(\s*\d+\s*\))?\s*,\s*(" + Arg + @")\s*,\s*(\d+)\s*\)", m =>
             {
                 int i = Array.IndexOf(Styles, m.Groups[2].Value);
                 return i < 0 ? m.Value : "to_char(" + m.Groups[1].Value + ", '" + Styles[i + 1] + "')";
             }, I);
+            // convert(datetime, expr)  ->  cast(expr as timestamp), reading SQL Anywhere's 'hh:nn:ss:sss' as well
+            sql = Regex.Replace(sql, @"\bconvert\s*\(\s*datetime\s*,\s*(" + Arg + @")\s*\)", @"cast(regexp_replace(($1)::text, '(\d:\d\d):(\d+)$$', '\1.\2') as timestamp)", I);
+            // if c then a else b end if  ->  case when c then a else b end
+            sql = Regex.Replace(sql, @"\bif\b(.+?)\bthen\b(.+?)\belse\b(.+?)\bend\s+if\b", "case when$1then$2else$3end", I);
+            // string(a, b, ...)  ->  concat(a, b, ...)
+            sql = Regex.Replace(sql, @"\bstring\s*\(", "concat(", I);
+            // a time literal with the fraction after a colon ('yyyy/MM/dd HH:mm:ss:ffff')  ->  after a point
+            sql = Regex.Replace(sql, @"'(\d{4}[-/]\d{1,2}[-/]\d{1,2} \d{1,2}:\d{2}:\d{2}):(\d+)'", "'$1.$2'");
+            // CURRENT DATE  ->  current_date
+            sql = Regex.Replace(sql, @"\bcurrent\s+date\b", "current_date", I);
             // DELETE table WHERE ...  ->  DELETE FROM table WHERE ...  (psqlODBC may put "BEGIN;" in front)
             sql = Regex.Replace(sql, @"(^|;)(\s*)DELETE\s+(?!FROM\b)", "$1$2DELETE FROM ", I);
             // procedure call without CALL: name arg, arg  (or ODBC { call name arg, arg })
             sql = Regex.Replace(sql, @"^\s*(?:\{\s*call\s+)?(up_\w+)\s*\(?(.*?)\)?\s*\}?\s*;?\s*$", "CALL $1($2)", I);
-            return sql;
+            return SelectAliases(sql);
+        }
+
+        // A select-list alias used in a later select item, in HAVING or in ORDER BY  ->  the aliased expression
+        static string SelectAliases(string sql)
+        {
+            Match select = Regex.Match(sql, @"^\s*select\s", I);
+            if (!select.Success) return sql;
+            int from = TopLevel(sql, @"\bfrom\b", select.Length);
+            if (from < 0) return sql;
+            string list = sql.Substring(select.Length, from - select.Length);
+            string rest = sql.Substring(from);
+            string[] items = Split(list);
+            for (int i = 0; i < items.Length; i++)
+            {
+                Match alias = Regex.Match(items[i], @"^(.*?\S)\s+(?:as\s+)?([a-z_]\w*)\s*$", I);
+                if (!alias.Success || Regex.IsMatch(alias.Groups[1].Value, @"^(\w+\.)?" + alias.Groups[2].Value + "$", I)) continue;
+                string name = @"(?<![\w.'])" + alias.Groups[2].Value + @"\b(?!\s*\()";
+                string expr = "(" + alias.Groups[1].Value + ")";
+                for (int j = i + 1; j < items.Length; j++)
+                {
+                    Match other = Regex.Match(items[j], @"^(.*?\S)(\s+(?:as\s+)?[a-z_]\w*\s*)$", I);
+                    items[j] = other.Success && !other.Groups[1].Value.EndsWith(".")
+                        ? Regex.Replace(other.Groups[1].Value, name, expr, I) + other.Groups[2].Value
+                        : Regex.Replace(items[j], name, expr, I);
+                }
+                int tail = TopLevel(rest, @"\b(having|order\s+by)\b", 0);
+                if (tail >= 0) rest = rest.Substring(0, tail) + Regex.Replace(rest.Substring(tail), name, expr, I);
+            }
+            return sql.Substring(0, select.Length) + string.Join(",", items) + rest;
+        }
+
+        // position of the first match outside parentheses and quotes, or -1
+        static int TopLevel(string sql, string pattern, int start)
+        {
+            int depth = 0;
+            bool quoted = false;
+            for (int i = start; i < sql.Length; i++)
+            {
+                char c = sql[i];
+                if (c == '\'') quoted = !quoted;
+                else if (!quoted && c == '(') depth++;
+                else if (!quoted && c == ')') depth--;
+                else if (!quoted && depth == 0 && Regex.Match(sql.Substring(i), "^" + pattern, I).Success && (i == 0 || !char.IsLetterOrDigit(sql[i - 1]))) return i;
+            }
+            return -1;
+        }
+
+        static string[] Split(string list)
+        {
+            var items = new System.Collections.Generic.List<string>();
+            int depth = 0, begin = 0;
+            bool quoted = false;
+            for (int i = 0; i < list.Length; i++)
+            {
+                char c = list[i];
+                if (c == '\'') quoted = !quoted;
+                else if (!quoted && c == '(') depth++;
+                else if (!quoted && c == ')') depth--;
+                else if (!quoted && depth == 0 && c == ',') { items.Add(list.Substring(begin, i - begin)); begin = i + 1; }
+            }
+            items.Add(list.Substring(begin));
+            return items.ToArray();
         }
     }
 

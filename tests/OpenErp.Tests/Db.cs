@@ -21,3 +21,27 @@ namespace OpenErp.Tests
         }
     }
 }
+
+namespace OpenErp.Tests
+{
+    /// <summary>Switches an application setting for the length of a test, then puts it and the config file back.</summary>
+    public static class Settings
+    {
+        public static void With(string key, string value, System.Action body)
+        {
+            string file = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            string saved = System.IO.File.ReadAllText(file);
+            string old = Common.ConfigManage.GetWebSiteConfigByAppKey(key);
+            Common.ConfigManage.SetWebSiteConfigByAppKey(key, value);
+            try
+            {
+                body();
+            }
+            finally
+            {
+                Common.ConfigManage.SetWebSiteConfigByAppKey(key, old);
+                System.IO.File.WriteAllText(file, saved);
+            }
+        }
+    }
+}

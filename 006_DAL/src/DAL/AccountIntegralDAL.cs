@@ -39,7 +39,7 @@ namespace DAL
         /// </summary>
         public List<Account_Integral> GetIntegralDetail(string organ, string busDate, string billid)
         {
-            string sql = @"SELECT a.*,o.name organName FROM vellelix.account_integral a LEFT JOIN organ o ON o.organ=a.organ_id WHERE a.organ_id=:organ AND a.busdate=:busDate AND a.billid=:billid";
+            string sql = @"SELECT a.*,o.name organName FROM vellelix.account_integral a LEFT JOIN organ o ON o.code=a.organ_id WHERE a.organ_id=:organ AND a.busdate=:busDate AND a.billid=:billid";
             OdbcParameter[] parms = {
                 new OdbcParameter("organ", organ),
                 new OdbcParameter("busDate", busDate),
@@ -54,8 +54,8 @@ namespace DAL
         public List<Account_Integral> GetAccountIntegralList(string guestid, string cardFace, string BeginDate, string EndDate, int pageIndex, int pageSize, bool issum_integral)
         {
             string sql = issum_integral
-                ? @"SELECT TOP :rows start at :filter a.busdate,max(a.acc_time) acc_time,a.billid,a.organ_id,o.name organName,sum(a.sum_price) sum_price,sum(a.disc_price) disc_price,sum(a.sum_integral) sum_integral,max(a.resume) resume,a.state FROM vellelix.account_integral a LEFT JOIN organ o ON o.organ=a.organ_id WHERE a.guest_id=:guestid AND a.card_face=:cardFace AND a.busdate BETWEEN :beginDate AND :endDate GROUP BY a.busdate,a.billid,a.organ_id,o.name,a.state ORDER BY acc_time DESC"
-                : @"SELECT TOP :rows start at :filter a.*,o.name organName FROM vellelix.account_integral a LEFT JOIN organ o ON o.organ=a.organ_id WHERE a.guest_id=:guestid AND a.card_face=:cardFace AND a.busdate BETWEEN :beginDate AND :endDate ORDER BY a.acc_time DESC";
+                ? @"SELECT TOP :rows start at :filter a.busdate,max(a.acc_time) acc_time,a.billid,a.organ_id,o.name organName,sum(a.sum_price) sum_price,sum(a.disc_price) disc_price,sum(a.sum_integral) sum_integral,max(a.resume) resume,a.state FROM vellelix.account_integral a LEFT JOIN organ o ON o.code=a.organ_id WHERE a.guest_id=:guestid AND a.card_face=:cardFace AND a.busdate BETWEEN :beginDate AND :endDate GROUP BY a.busdate,a.billid,a.organ_id,o.name,a.state ORDER BY acc_time DESC"
+                : @"SELECT TOP :rows start at :filter a.*,o.name organName FROM vellelix.account_integral a LEFT JOIN organ o ON o.code=a.organ_id WHERE a.guest_id=:guestid AND a.card_face=:cardFace AND a.busdate BETWEEN :beginDate AND :endDate ORDER BY a.acc_time DESC";
             OdbcParameter[] parms = {
                 new OdbcParameter("rows", pageSize),
                 new OdbcParameter("filter", (pageIndex - 1) * pageSize + 1),
@@ -83,7 +83,7 @@ namespace DAL
         /// </summary>
         public List<Account_Integral> QueryBllNoIntegral(string BllNo)
         {
-            string sql = @"SELECT a.*,o.name organName FROM vellelix.account_integral a LEFT JOIN organ o ON o.organ=a.organ_id WHERE a.billid=:billid OR a.receid=:receid";
+            string sql = @"SELECT a.*,o.name organName FROM vellelix.account_integral a LEFT JOIN organ o ON o.code=a.organ_id WHERE a.billid=:billid OR a.receid=:receid";
             OdbcParameter[] parms = { new OdbcParameter("billid", BllNo), new OdbcParameter("receid", BllNo) };
             return OdbcHelper.GetList<Account_Integral>(ConfigManage.GetCrmDsn(), CommandType.Text, sql, parms);
         }

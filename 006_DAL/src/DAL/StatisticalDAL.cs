@@ -18,7 +18,7 @@ namespace DAL
         /// <returns></returns>
         public object  GetReport(string reportType, Int32 pageIndex, Int32 pageSize)
         {
-            string sql = @"";
+            string sql = @"SELECT TOP :rows start at :filter c.ORGAN,c.CODE,c.PRICE,c.MEMPRICE,c.IFSTOCK,c.Deleted FROM wuerp.comm_shop c WHERE EXISTS (SELECT 1 FROM wuerp.eb_upload e WHERE e.ORGAN=c.ORGAN AND e.CODE=c.CODE AND e.TABLE_NAME = :tabName) ORDER BY c.ORGAN,c.CODE";
 
             string conn = ConfigManage.GetErpDsn();
 

@@ -47,7 +47,7 @@ namespace DAL
             }
             else
             {
-                odbcParamList.Add(new OdbcParameter("USE_ENDDATE", ti.use_startdate));
+                odbcParamList.Add(new OdbcParameter("USE_STARTDATE", ti.use_startdate));
             }
             if (ti.use_enddate.ToString("yyyy-MM-dd").Equals("0001-01-01"))
             {
