@@ -59,6 +59,12 @@ CREATE TABLE vellelix.vip_comb_fath (
     statu int, isstop int, moditime timestamp);
 CREATE TABLE vellelix.vip_comb_chi (comb_id varchar(32), card_id varchar(32), card_face varchar(32));
 CREATE TABLE vellelix.vip_comb_chi1 (comb_id varchar(32), acc_id varchar(32), cash_bala numeric(12,2), token_bala numeric(12,2));
+CREATE TABLE vellelix.eb_guest_bind (
+    appclient_id varchar(64), guest_id varchar(32), binddate timestamp, isunbind int DEFAULT 0, unbinddate timestamp, card_nature int DEFAULT 0);
+CREATE TABLE vellelix.member_apply (
+    card_face varchar(32), card_id varchar(32), guest_id varchar(32), name varchar(60), sex varchar(4), birthday timestamp,
+    mobile varchar(30), id_card varchar(30), vip_type varchar(10), make_organ varchar(4), organ varchar(4), state int,
+    moditime timestamp);
 
 -- ERP receipts: today's lines, and the monthly history tables wuhis.sell_waste_allYYYYMM made from the same shape
 CREATE TABLE public.sell_waste_day (
