@@ -15,12 +15,14 @@ stop() {
         if [ -f "$run/$name.pid" ]; then kill "$(cat "$run/$name.pid")" 2>/dev/null || true; rm -f "$run/$name.pid"; fi
     done
     if [ -f "$run/site.db" ]; then bash stubs/db.sh stop; rm -f "$run/site.db"; fi
+    if [ -f "$run/site.crm" ]; then bash stubs/crm.sh stop; rm -f "$run/site.crm"; fi
 }
 if [ "${1:-}" = stop ]; then stop; exit 0; fi
 stop
 
 dotnet build OpenErp.slnx -nologo -v q
 if ! bash stubs/db.sh status; then bash stubs/db.sh start; touch "$run/site.db"; fi
+if ! bash stubs/crm.sh status; then bash stubs/crm.sh start; touch "$run/site.crm"; fi
 
 rm -rf "$site"; mkdir -p "$site/bin"
 cp 004_Web/src/Web/OpenErp.asmx 004_Web/src/Web/Web.config "$site/"

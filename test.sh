@@ -3,6 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build OpenErp.slnx -nologo -v q
+trap 'bash stubs/db.sh stop; bash stubs/crm.sh stop' EXIT
 bash stubs/db.sh start
-trap 'bash stubs/db.sh stop' EXIT
+bash stubs/crm.sh start
 dotnet test OpenErp.slnx --no-build -nologo

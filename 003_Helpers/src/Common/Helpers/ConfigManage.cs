@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Concurrent;
 using System.Configuration;
+using System.Linq;
 using System.Web;
-using System.Web.Configuration;
+using System.Xml;
 
 namespace Common
 {
@@ -56,18 +57,18 @@ namespace Common
         /// <param name="value">配置值</param>
         public static void SetWebSiteConfigByAppKey(string key, string value)
         {
-            Configuration config = HttpContext.Current != null
-                ? WebConfigurationManager.OpenWebConfiguration(HttpRuntime.AppDomainAppVirtualPath)
-                : ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None);
-            if (config.AppSettings.Settings[key] == null)
+            string file = HttpContext.Current != null ? HttpContext.Current.Server.MapPath("~/Web.config") : AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            XmlElement setting = doc.SelectNodes("/configuration/appSettings/add").Cast<XmlElement>().FirstOrDefault(e => e.GetAttribute("key") == key);
+            if (setting == null)
             {
-                config.AppSettings.Settings.Add(key, value);
+                setting = doc.CreateElement("add");
+                setting.SetAttribute("key", key);
+                doc.SelectSingleNode("/configuration/appSettings").AppendChild(setting);
             }
-            else
-            {
-                config.AppSettings.Settings[key].Value = value;
-            }
-            config.Save(ConfigurationSaveMode.Modified);
+            setting.SetAttribute("value", value);
+            doc.Save(file);
             written[key] = value;
         }
 
