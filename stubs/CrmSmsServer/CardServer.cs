@@ -22,7 +22,7 @@ namespace CrmSmsServer
         const int CredentialMinutes = 100;
 
         class Member { public string GuestId, Name, Mobile, IdCard; public Dictionary<string, decimal> Integral = new Dictionary<string, decimal>(); }
-        class Card { public string CardId, CardFace, GuestId, Pwd = "", MakeOrgan; public int State, Primal; public DateTime StartDate; }
+        class Card { public string CardId, CardFace, GuestId, Pwd = ""; public int State, Primal; public DateTime StartDate; }
         class Account { public string AccId, CardId, ActId, Remark; public int AccType, AccState, AccClass = 1; public decimal CashBala, TokenBala, TokenFace; public DateTime BeginDate, EndDate; }
 
         readonly string key, crmPwd;

@@ -52,8 +52,8 @@ namespace SqlRelay
             sql = Regex.Replace(sql, @"\bcurrent\s+date\b", "current_date", I);
             // DELETE table WHERE ...  ->  DELETE FROM table WHERE ...  (psqlODBC may put "BEGIN;" in front)
             sql = Regex.Replace(sql, @"(^|;)(\s*)DELETE\s+(?!FROM\b)", "$1$2DELETE FROM ", I);
-            // procedure call without CALL: name arg, arg  (or ODBC { call name arg, arg })
-            sql = Regex.Replace(sql, @"^\s*(?:\{\s*call\s+)?(up_\w+)\s*\(?(.*?)\)?\s*\}?\s*;?\s*$", "CALL $1($2)", I);
+            // procedure call without CALL: name arg, arg  ->  CALL name(arg, arg)
+            sql = Regex.Replace(sql, @"^\s*(up_\w+)\s+(.*?)\s*;?\s*$", "CALL $1($2)", I);
             return SelectAliases(sql);
         }
 

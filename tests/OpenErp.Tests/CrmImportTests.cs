@@ -111,7 +111,7 @@ namespace OpenErp.Tests
             Assert.True(bll.ImportAcc(ref accounts, out badAccounts, out msg), msg);
             Assert.Empty(badAccounts);
             Assert.Equal(5m, Factory.CreateTokenInfoBLL().SelectTokenAcc("A050").TokenBala);
-            Assert.Equal(1, Count("SELECT count(*) FROM vellelix.member_apply WHERE mobile='13900000005'"));
+            Assert.Equal(1, Db.Count("SELECT count(*) FROM vellelix.member_apply WHERE mobile='13900000005'"));
         }
 
         [Fact]
@@ -128,16 +128,6 @@ namespace OpenErp.Tests
             Assert.False(bll.Update(new Guest { Name = "x" }, "CID404", out msg));
             Assert.Equal("卡号:CID404不存在", msg);
             Assert.Null(bll.GetGuestByID("GU404"));
-        }
-
-        static int Count(string sql)
-        {
-            using (var conn = new System.Data.Odbc.OdbcConnection(Common.ConfigManage.GetCrmDsn()))
-            using (var cmd = new System.Data.Odbc.OdbcCommand(sql, conn))
-            {
-                conn.Open();
-                return Convert.ToInt32(cmd.ExecuteScalar());
-            }
         }
     }
 }

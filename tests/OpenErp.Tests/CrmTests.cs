@@ -114,9 +114,9 @@ namespace OpenErp.Tests
             string id = "", msg = "";
             Assert.True(bll.AddVipComb(bill, ref id, ref msg), msg);
             Assert.StartsWith("0VB", id);
-            Assert.Equal(3, Count("SELECT (SELECT count(*) FROM vellelix.vip_comb_fath WHERE id='" + id + "')+(SELECT count(*) FROM vellelix.vip_comb_chi WHERE comb_id='" + id + "')+(SELECT count(*) FROM vellelix.vip_comb_chi1 WHERE comb_id='" + id + "')"));
+            Assert.Equal(3, Db.Count("SELECT (SELECT count(*) FROM vellelix.vip_comb_fath WHERE id='" + id + "')+(SELECT count(*) FROM vellelix.vip_comb_chi WHERE comb_id='" + id + "')+(SELECT count(*) FROM vellelix.vip_comb_chi1 WHERE comb_id='" + id + "')"));
             bll.DelVipComb(id);
-            Assert.Equal(0, Count("SELECT count(*) FROM vellelix.vip_comb_chi WHERE comb_id='" + id + "'"));
+            Assert.Equal(0, Db.Count("SELECT count(*) FROM vellelix.vip_comb_chi WHERE comb_id='" + id + "'"));
         }
 
         [Fact]
@@ -195,16 +195,6 @@ namespace OpenErp.Tests
             Assert.True(bll.UpdateFaildChangeCrdInfo(failed));
             Assert.Empty(bll.QueryFaildChangeCrdInfo());
             Assert.False(bll.UpdateFaildChangeCrdInfo(new List<WeChatTrans>()));
-        }
-
-        static int Count(string sql)
-        {
-            using (var conn = new System.Data.Odbc.OdbcConnection(Common.ConfigManage.GetCrmDsn()))
-            using (var cmd = new System.Data.Odbc.OdbcCommand(sql, conn))
-            {
-                conn.Open();
-                return Convert.ToInt32(cmd.ExecuteScalar());
-            }
         }
     }
 }

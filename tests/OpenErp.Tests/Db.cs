@@ -19,6 +19,17 @@ namespace OpenErp.Tests
                 }
             }
         }
+
+        /// <summary>The number the count query returns, read through the CRM DSN.</summary>
+        public static int Count(string sql)
+        {
+            using (var conn = new OdbcConnection(Common.ConfigManage.GetCrmDsn()))
+            using (var cmd = new OdbcCommand(sql, conn))
+            {
+                conn.Open();
+                return System.Convert.ToInt32(cmd.ExecuteScalar());
+            }
+        }
     }
 }
 
