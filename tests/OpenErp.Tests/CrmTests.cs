@@ -99,6 +99,9 @@ namespace OpenErp.Tests
             var receipts = (List<Sell_Waste_Day>)brief["data"];
             Assert.Equal(new[] { "0001", "0009" }, receipts.Select(r => r.receipt).OrderBy(r => r).ToArray());
             Assert.Equal(240m, (decimal)brief["MoneySum"]);
+            Dictionary<string, object> none = bll.SpendBrefQuery("S101", DateTime.Today, DateTime.Today, "F999", "", "");
+            Assert.Empty((List<Sell_Waste_Day>)none["data"]);
+            Assert.Equal(0m, (decimal)none["MoneySum"]);
             List<Sell_Waste_Day> period = bll.QuerySellWasteDay(DateTime.Today.AddHours(9), DateTime.Today.AddHours(9).AddMinutes(30), "", "");
             Assert.Equal(new[] { "0001" }, period.Select(r => r.receipt).ToArray());
             Assert.Equal(200m, period[0].sumsell);
@@ -180,6 +183,7 @@ namespace OpenErp.Tests
             Assert.Equal("20", level.vip_type);
             Assert.Equal("25", level.next_type);
             Assert.Equal(700m, Convert.ToDecimal(level.poorIntegral));
+            Assert.Equal(2, level.Frequency);
             Assert.Equal("购物每满10元积5分送10分", level.nowMatter);
             Assert.Equal("购物每满10元积5分送20分", level.nextMatter);
             Assert.Equal(new[] { "20", "25", "30" }, bll.GetVipTypeLevelDH().Select(l => l.Code).OrderBy(c => c).ToArray());

@@ -48,7 +48,7 @@ where e.selldate between :beginDate1 and :endDate1 and e.cardid =:cardId1  group
                 object obj = DAL.OdbcHelper.ExecuteScalar(s, CommandType.Text, sqlSum, para);
                 //先判断是否为数字
                 decimal temp = 0;
-                decimal.TryParse(obj.ToString(), out temp);
+                decimal.TryParse(Convert.ToString(obj), out temp);
                 totalMoney = totalMoney + temp;
             }
 

@@ -17,7 +17,7 @@ namespace DAL
         public GuestVipTypeLevelDH GetVipTypeLevel(string guestid)
         {
             var connDSN = ConfigManage.GetCrmDsn();
-            var sql = @"select  top 1  a.vip_type , isnull( c.code,'') as next_type,a.sum_integral ,a.frequency1, isnull( if  c.integral_line  > a.sum_integral then  c.integral_line  - a.sum_integral else 0 end if ,0)  AS poorIntegral ,
+            var sql = @"select  top 1  a.vip_type , isnull( c.code,'') as next_type,a.sum_integral ,a.frequency1 as Frequency, isnull( if  c.integral_line  > a.sum_integral then  c.integral_line  - a.sum_integral else 0 end if ,0)  AS poorIntegral ,
                      isnull( if c.frequency > a.frequency1  then c.frequency - a.frequency1 else 0 end if ,0) as poorFrequency ,
                          ( if b.code is null then '' else  string( '购物每满10元积5分' ,  case when isnumeric(  b.matter) =1   then '送'+b.matter +'分' else '' end)  end if ) as nowMatter,
                          ( if c.code is null then '' else  string( '购物每满10元积5分' ,  case when isnumeric(  c.matter) =1  then '送'+c.matter +'分' else '' end) end if )  as nextMatter  
