@@ -88,6 +88,7 @@ namespace OpenErp.Tests
             Assert.Equal(2, (int)page["Data"]["totalCount"]);
             Assert.Equal(new[] { "G001", "G002" }, Codes(page["Data"]["CommShopList"]));
             Assert.Equal(100.0, (double)page["Data"]["CommShopList"][0]["Price"]);
+            Assert.Equal(2, (int)Ok(erp.GetCommdityShop(Api.AppKey, 2, 1, "S101", Api.Sign(2, 1, "S101")))["Data"]["totalPage"]);
         }
 
         [Fact]

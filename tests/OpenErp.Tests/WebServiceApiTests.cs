@@ -50,6 +50,8 @@ namespace OpenErp.Tests
             Assert.Equal("13700000003", api.GetCardInfo(face, ref err).Phone);
             Assert.Equal(0, api.CRMGuestRegOrVerify("", "", "", ref face, ref err, new WebServiceAPI.CardInfo { GuestID = face, CardType = "赵六六" }));
             Assert.Equal("赵六六", api.GetCardInfo(face, ref err).CardType);
+            Assert.Equal(0, api.CRMGuestRegOrVerify("", "", "", ref face, ref err, new WebServiceAPI.CardInfo { GuestID = face, CardType = "R&D <赵>" }));
+            Assert.Equal("R&D <赵>", api.GetCardInfo(face, ref err).CardType);
             string unknown = "0000";
             Assert.Equal(-1, api.CRMGuestRegOrVerify("13700000004", "", "", ref unknown, ref err));
         }
@@ -99,6 +101,7 @@ namespace OpenErp.Tests
             api.CardRecharge(from.CardID, "R-9", 25m, stored, from.CardFace, 0, ref err);
             Assert.Equal(0, api.VellelixVipComb(into.CardID, from.CardID, ref err));
             Assert.Equal(25m, api.GetCRMAccInfo(into.CardID, ref err).Single(a => a.AccType == 4).CashBala);
+            Common.CacheHelper.Insert("Credential", "not-issued", 100);
             Assert.Equal(0, api.VellelixBillVipComb("0VB-1", stored, ref err));
             Assert.Equal(-1, api.VellelixBillVipComb("0VB-1", stored, ref err));
         }
@@ -110,6 +113,8 @@ namespace OpenErp.Tests
             Common.CacheHelper.Insert("Credential", "not-issued", 100);
             Assert.Equal(card.CardID, api.GetCardInfo(card.CardFace, ref err).CardID);
             Assert.NotEqual("not-issued", Common.CacheHelper.Get<string>("Credential"));
+            string log = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
+            Assert.DoesNotContain(Common.CacheHelper.Get<string>("Credential"), log);
         }
 
         [Fact]

@@ -405,6 +405,7 @@ namespace Web
                 int PageCount = 1;
                 int totalCount = GetDataCount(appKey, pageIndex, pageSize, "comm_shop", ref PageCount);
                 List<Comm_Shop> list = CommShopBLL.GetCommShop(appKey, organ, pageIndex, pageSize, out totalCount);
+                PageCount = (totalCount + pageSize - 1) / pageSize;
                 Dictionary<string, object> Data = new Dictionary<string, object>();
                 Data.Add("totalCount", totalCount);
                 Data.Add("dataCount", list.Count);

@@ -658,8 +658,9 @@ namespace Web.Helper
             string skey = xmlBuild.Encode(hdrXML);
 
 
+            int retVal = Wucrmbill(skey, verifyInfo, ref errMsg);
             string str = "请重新调用wucrmvalid方法获取动态密钥";
-            if (errMsg.Contains(str))
+            if (retVal < 0 && errMsg != null && errMsg.Contains(str))
             {
                 VellelixValid(true); if (count == 0)
                 {
@@ -667,7 +668,7 @@ namespace Web.Helper
                 }
             }
 
-            return Wucrmbill(skey, verifyInfo, ref errMsg);
+            return retVal;
 
         }
         #endregion
@@ -793,7 +794,7 @@ namespace Web.Helper
         private static string MaskCredential(string xml)
         {
             if (string.IsNullOrEmpty(xml)) return xml;
-            return System.Text.RegularExpressions.Regex.Replace(xml, "<Credential>.*?</Credential>", "<Credential>***</Credential>");
+            return System.Text.RegularExpressions.Regex.Replace(xml, "(<Credential>|\"Credential\":\")[^<\"]*", "$1***");
         }
 
         private static object obj = new object();//线程安全
@@ -901,7 +902,7 @@ namespace Web.Helper
                 foreach (System.Reflection.PropertyInfo propertyInfo in typeof(HDR).GetProperties())
                 {
                     string_xml.Append("<" + propertyInfo.Name + ">");
-                    string_xml.Append(propertyInfo.GetValue(hdr, null));
+                    string_xml.Append(System.Security.SecurityElement.Escape(Convert.ToString(propertyInfo.GetValue(hdr, null))));
                     string_xml.Append("</" + propertyInfo.Name + ">");
                 }
 
@@ -921,7 +922,7 @@ namespace Web.Helper
                 {
 
                     string_xml.Append("<" + propertyInfo.Name + ">");
-                    string_xml.Append(propertyInfo.GetValue(cardInfo, null));
+                    string_xml.Append(System.Security.SecurityElement.Escape(Convert.ToString(propertyInfo.GetValue(cardInfo, null))));
                     string_xml.Append("</" + propertyInfo.Name + ">");
                 }
                 string_xml.Append("</row>");
@@ -938,7 +939,7 @@ namespace Web.Helper
                 foreach (System.Reflection.PropertyInfo propertyInfo in typeof(AccInfo).GetProperties())
                 {
                     string_xml.Append("<" + propertyInfo.Name + ">");
-                    string_xml.Append(propertyInfo.GetValue(accInfo, null));
+                    string_xml.Append(System.Security.SecurityElement.Escape(Convert.ToString(propertyInfo.GetValue(accInfo, null))));
                     string_xml.Append("</" + propertyInfo.Name + ">");
                 }
                 string_xml.Append("</row>");
@@ -954,7 +955,7 @@ namespace Web.Helper
                 foreach (System.Reflection.PropertyInfo propertyInfo in typeof(IntegralInfo).GetProperties())
                 {
                     string_xml.Append("<" + propertyInfo.Name + ">");
-                    string_xml.Append(propertyInfo.GetValue(integralInfo, null));
+                    string_xml.Append(System.Security.SecurityElement.Escape(Convert.ToString(propertyInfo.GetValue(integralInfo, null))));
                     string_xml.Append("</" + propertyInfo.Name + ">");
                 }
                 string_xml.Append("</row>");
@@ -1285,7 +1286,7 @@ namespace Web.Helper
                         struct_obj = null;
                         break;
                 }
-                ErrorLog.WriteLog("XmlStringToStruct-obj ", JSONSerializer.Serialize(struct_obj));
+                ErrorLog.WriteLog("XmlStringToStruct-obj ", MaskCredential(JSONSerializer.Serialize(struct_obj)));
                 return struct_obj;
             }
 
