@@ -28,6 +28,15 @@ namespace OpenErp.Tests
             Assert.Equal(new[] { "0001" }, ((List<Sell_Waste_Day>)spend["data"]).Select(s => s.receipt).ToArray());
             Assert.Equal(200m, (decimal)spend["MoneySum"]);
             Assert.Empty((List<Sell_Waste_Day>)bll.GetSpendList("F001", Today, Today, 1, 10, "0404")["data"]);
+            DateTime month = DateTime.Today.AddDays(1 - DateTime.Today.Day), lastMonth = month.AddMonths(-1);
+            foreach (DateTime m in new[] { lastMonth, month })
+            {
+                Db.Exec("SELECT wuhis.create_month('" + m.ToString("yyyyMM") + "')", "DELETE FROM wuhis.sell_waste_all" + m.ToString("yyyyMM") + " WHERE cardid='F007'",
+                    "INSERT INTO wuhis.sell_waste_all" + m.ToString("yyyyMM") + " (organ,selldate,selltime,posid,receid,receipt,cardid,code,amount,sum_sell,type) VALUES ('S101','" + m.ToString("yyyy-MM-dd") + "','08:00:00','P1','R7','" + m.ToString("MMdd") + "','F007','G001',1,10,'单品销售')");
+            }
+            Dictionary<string, object> months = bll.GetSpendList("F007", lastMonth.ToString("yyyy-MM-dd"), Today, 1, 10, "");
+            Assert.Equal(2, months["totalCount"]);
+            Assert.Equal(20m, (decimal)months["MoneySum"]);
 
             List<T_Report> invoice = bll.QueryReportInfo("0001");
             T_Report longjing = invoice.Single(r => r.code == "G001");

@@ -49,6 +49,7 @@ namespace OpenErp.Tests
             Assert.Single(Factory.CreateCommShopBLL().GetCommShop("CRMTEST", 3, 1));
             List<Comm_Shop> report = (List<Comm_Shop>)Factory.CreateStatisticalBLL().GetReport("comm_shop", 1, 100);
             Assert.Equal(new[] { 10.0, 20.0, 30.0 }, report.Where(r => r.Organ == "Z1").Select(r => r.Price).ToArray());
+            Assert.Empty((List<Comm_Shop>)Factory.CreateStatisticalBLL().GetReport("commodity", 1, 100));
         }
 
         [Fact]
@@ -92,19 +93,25 @@ namespace OpenErp.Tests
         [Fact]
         public void SellWasteDaySpendBriefAndReceiptsOfAPeriod()
         {
+            DateTime lastMonth = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(-1);
             Db.Exec("SELECT wuhis.create_month('" + Month + "')", "DELETE FROM wuhis.sell_waste_all" + Month,
-                "INSERT INTO wuhis.sell_waste_all" + Month + " (organ,selldate,selltime,posid,receid,receipt,cardid,code,amount,sum_sell,type) VALUES ('S102',current_date-1,'08:00:00','P2','R9','0009','F001','G001',1,40,'单品销售')");
+                "INSERT INTO wuhis.sell_waste_all" + Month + " (organ,selldate,selltime,posid,receid,receipt,cardid,code,amount,sum_sell,type) VALUES ('S102',current_date-1,'08:00:00','P2','R9','0009','F001','G001',1,40,'单品销售')",
+                "SELECT wuhis.create_month('" + lastMonth.ToString("yyyyMM") + "')", "DELETE FROM wuhis.sell_waste_all" + lastMonth.ToString("yyyyMM"),
+                "INSERT INTO wuhis.sell_waste_all" + lastMonth.ToString("yyyyMM") + " (organ,selldate,selltime,posid,receid,receipt,cardid,code,amount,sum_sell,type) VALUES ('S101','" + lastMonth.ToString("yyyy-MM-dd") + "','08:00:00','P1','R8','0008','F001','G002',1,60,'单品销售')");
             var bll = Factory.CreateSellWasteDayBLL();
             Dictionary<string, object> brief = bll.SpendBrefQuery("S101", DateTime.Today.AddDays(-1), DateTime.Today, "F001", "", "");
             var receipts = (List<Sell_Waste_Day>)brief["data"];
             Assert.Equal(new[] { "0001", "0009" }, receipts.Select(r => r.receipt).OrderBy(r => r).ToArray());
             Assert.Equal(240m, (decimal)brief["MoneySum"]);
+            Assert.Equal(new[] { "0008" }, ((List<Sell_Waste_Day>)bll.SpendBrefQuery("S101", lastMonth, lastMonth, "F001", "", "")["data"]).Select(r => r.receipt).ToArray());
+            Assert.Equal(300m, (decimal)bll.SpendBrefQuery("S101", lastMonth, DateTime.Today, "F001", "", "")["MoneySum"]);
             Dictionary<string, object> none = bll.SpendBrefQuery("S101", DateTime.Today, DateTime.Today, "F999", "", "");
             Assert.Empty((List<Sell_Waste_Day>)none["data"]);
             Assert.Equal(0m, (decimal)none["MoneySum"]);
             List<Sell_Waste_Day> period = bll.QuerySellWasteDay(DateTime.Today.AddHours(9), DateTime.Today.AddHours(9).AddMinutes(30), "", "");
             Assert.Equal(new[] { "0001" }, period.Select(r => r.receipt).ToArray());
             Assert.Equal(200m, period[0].sumsell);
+            Assert.Equal(new[] { "0002" }, bll.QuerySellWasteDay(DateTime.Today, DateTime.Today.AddDays(1), "0002", "P1").Select(r => r.receipt).ToArray());
         }
 
         [Fact]
@@ -118,6 +125,7 @@ namespace OpenErp.Tests
             Assert.True(bll.AddVipComb(bill, ref id, ref msg), msg);
             Assert.StartsWith("0VB", id);
             Assert.Equal(3, Db.Count("SELECT (SELECT count(*) FROM vellelix.vip_comb_fath WHERE id='" + id + "')+(SELECT count(*) FROM vellelix.vip_comb_chi WHERE comb_id='" + id + "')+(SELECT count(*) FROM vellelix.vip_comb_chi1 WHERE comb_id='" + id + "')"));
+            Settings.With("CrmDsn", "Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=1;Database=erp;Uid=crm;", () => Assert.ThrowsAny<Exception>(() => bll.DelVipComb(id)));
             bll.DelVipComb(id);
             Assert.Equal(0, Db.Count("SELECT count(*) FROM vellelix.vip_comb_chi WHERE comb_id='" + id + "'"));
         }

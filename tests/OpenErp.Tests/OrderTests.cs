@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using Common;
 using Newtonsoft.Json;
@@ -58,6 +60,8 @@ namespace OpenErp.Tests
             Assert.Equal("20", (string)status["Data"]["Code"]);
             Assert.Equal("已审核", (string)status["Data"]["Status"]);
             Assert.Equal(0, (int)Call("QueryOrderDelivery", "EB-1001")["Data"]["Status"]);
+            Db.Exec("UPDATE wueb.client_order_fath SET statu=99 WHERE client_id='EB-1001'");
+            Assert.Equal("", (string)Call("QueryOrderStatus", "EB-1001")["Data"]["Status"]);
             Assert.True((bool)Call("CancelOrder", "EB-1001")["Success"]);
             Assert.Equal("没有该订单", (string)Call("QueryOrderStatus", "EB-404")["Message"]);
         }
@@ -113,9 +117,29 @@ namespace OpenErp.Tests
             JObject status = Call("QuerySaleServiceStatus", "RT-6001");
             Assert.Equal("20", (string)status["Data"]["Code"]);
             Assert.Equal("退货审核", (string)status["Data"]["Status"]);
+            Db.Exec("UPDATE wueb.sale_service_fath SET statu=99 WHERE client_id='RT-6001'");
+            Assert.Equal("该退换货单无流程信息", (string)Call("QuerySaleServiceStatus", "RT-6001")["Message"]);
             Assert.True((bool)Call("CancelReturnInfo", "RT-6001")["Success"]);
             Assert.Equal("退货单导入失败,原因：退货单:RT-6001已存在，不能重复", (string)ImportReturn(Return("RT-6001", "EB-6001"))["Message"]);
             Assert.Equal("退货单导入失败,原因：订单: EB-404不存在", (string)ImportReturn(Return("RT-6002", "EB-404"))["Message"]);
+        }
+
+        [Fact]
+        public void AnImportWhoseApprovalStepFailsIsLogged()
+        {
+            Db.Exec("ALTER PROCEDURE up_wueb_client_order_taskplan RENAME TO taskplan_off");
+            try
+            {
+                Assert.True((bool)Import(Order("EB-8001"))["Success"]);
+                Assert.True((bool)ImportReturn(Return("RT-8001", "EB-8001"))["Success"]);
+            }
+            finally
+            {
+                Db.Exec("ALTER PROCEDURE taskplan_off RENAME TO up_wueb_client_order_taskplan");
+            }
+            string log = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
+            Assert.Contains("[ImportOrders] 审批流程启动失败", log);
+            Assert.Contains("[ImportSaleService] 审批流程启动失败", log);
         }
 
         [Fact]

@@ -172,11 +172,13 @@ namespace DAL
             OdbcParameter[] parms = { 
                                             new OdbcParameter("id",taskId)
                                       };
-            OdbcDataReader odrData = OdbcHelper.ExecuteReader(strDsn, CommandType.Text, strSql, parms);
             string taskStr = "";
-            while (odrData.Read())
+            using (OdbcDataReader odrData = OdbcHelper.ExecuteReader(strDsn, CommandType.Text, strSql, parms))
             {
-                taskStr += odrData[0].ToString() + ",";
+                while (odrData.Read())
+                {
+                    taskStr += odrData[0].ToString() + ",";
+                }
             }
             taskStr = taskStr.Length > 1 ? taskStr.Substring(0, taskStr.Length - 1) : "";
             return taskStr;

@@ -176,7 +176,7 @@ namespace DAL
                             OdbcHelper.ExecuteNonQuery(strDsn, CommandType.StoredProcedure, strSp, spParms);
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception ex) { Common.ErrorLog.WriteLog("ImportOrders", "审批流程启动失败：" + ex.Message); }
                     return true;
                 }
                 catch (Exception e)
@@ -206,7 +206,7 @@ namespace DAL
                                      new OdbcParameter("orderSource",orderSource)
                                };
 
-            return OdbcHelper.ExecuteScalar(strDsn, CommandType.Text, strSql, parms).ToString();
+            return Convert.ToString(OdbcHelper.ExecuteScalar(strDsn, CommandType.Text, strSql, parms));
         }
 
         /// <summary>

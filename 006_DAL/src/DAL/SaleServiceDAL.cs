@@ -175,7 +175,7 @@ namespace DAL
                             OdbcParameter[] parms1 = { new OdbcParameter("as_billid", billid), new OdbcParameter("as_verifier", "system"), new OdbcParameter("bill_type", 2), new OdbcParameter("as_app_name", "") };
                             OdbcHelper.ExecuteNonQuery(dsn, CommandType.StoredProcedure, sql1, parms1);
                         }
-                    }catch(Exception ){ }
+                    }catch(Exception ex){ ErrorLog.WriteLog("ImportSaleService", "审批流程启动失败：" + ex.Message); }
 
                     return true;
 
@@ -202,7 +202,7 @@ namespace DAL
             string sql = @"SELECT o.statu||'|'||t.name FROM wumaster.tasklist_sub t,wueb.sale_service_fath o where t.sn1=o.statu and t.id='0N9' and o.CLIENT_ID=:id ";
             OdbcParameter[] parms = { new OdbcParameter("id", Id) };
             var result = OdbcHelper.ExecuteScalar(dsn, CommandType.Text, sql,parms);
-            return result.ToString();
+            return Convert.ToString(result);
         }
 
        

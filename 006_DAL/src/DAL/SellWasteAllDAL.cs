@@ -50,7 +50,7 @@ where s.organ = :organ1 and s.selldate = :sellDate1 and s.receipt = :receipt1 an
         /// </summary>
         public Dictionary<string, object> GetSpendList(string cardID, string BeginDate, string EndDate, int pageIndex, int pageSize, string Receipt)
         {
-            string month = Convert.ToDateTime(BeginDate).ToString("yyyyMM");
+            string history = SellWasteDayDAL.SellWasteAllOf(Convert.ToDateTime(BeginDate), Convert.ToDateTime(EndDate));
             List<Sell_Waste_Day> list = new List<Sell_Waste_Day>();
             foreach (string dsn in ConfigManage.GetErpDsn().Split(','))
             {
@@ -59,7 +59,7 @@ from sell_waste_day e where e.selldate between :beginDate and :endDate and e.car
 group by e.organ,e.cardid,e.posid,e.selldate,e.receipt,e.receid 
 union 
 select e.cardid,e.organ,e.selldate,max(e.selltime) selltime,e.posid,e.receid,e.receipt,sum(e.sum_sell) sum_sell 
-from wuhis.sell_waste_all" + month + @" e where e.selldate between :beginDate1 and :endDate1 and e.cardid = :cardId1 and (:receipt2 = '' or e.receipt = :receipt3) and e.type in ('单品销售','退货','更正') 
+from " + history + @" e where e.selldate between :beginDate1 and :endDate1 and e.cardid = :cardId1 and (:receipt2 = '' or e.receipt = :receipt3) and e.type in ('单品销售','退货','更正') 
 group by e.organ,e.cardid,e.posid,e.selldate,e.receipt,e.receid";
                 OdbcParameter[] para = {
                     new OdbcParameter("beginDate", BeginDate), new OdbcParameter("endDate", EndDate), new OdbcParameter("cardId", cardID),

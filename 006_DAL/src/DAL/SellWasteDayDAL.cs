@@ -18,8 +18,6 @@ namespace DAL
 
             string[] str = conn.Split(',');
 
-            string[] year = DateTime.Now.ToString("yyyy-MM-dd").Split('-');
-
             decimal totalMoney = 0;
             //依次查询每个数据源并汇总结果
             foreach (string s in str)
@@ -28,8 +26,8 @@ namespace DAL
 from sell_waste_day x where x.organ = e.organ and x.posid = e.posid and x.selldate = e.selldate and x.receipt = e.receipt and x.type in ('单品销售', '退货', '更正')) as sum_sell 
 from sell_waste_day  e where  e.selldate between :beginDate and :endDate and cardid = :cardId  group by e.organ,e.cardid,e.posid,e.selldate,e.receipt,e.receid  
 union
-select e.cardid,e.organ,e.selldate,max(e.selltime) selltime,e.PosID, e.receipt,(select  sum(sum_sell) from wuhis.sell_waste_all" + year[0] + year[1] + @" x 
-where x.organ = e.organ and x.posid = e.posid and x.selldate = e.selldate and x.receipt = e.receipt and x.type in ('单品销售', '退货', '更正')) as sum_sell from wuhis.sell_waste_all" + year[0] + year[1] + @" e 
+select e.cardid,e.organ,e.selldate,max(e.selltime) selltime,e.PosID, e.receipt,(select  sum(sum_sell) from " + SellWasteAllOf(beginDate, endDate) + @" x 
+where x.organ = e.organ and x.posid = e.posid and x.selldate = e.selldate and x.receipt = e.receipt and x.type in ('单品销售', '退货', '更正')) as sum_sell from " + SellWasteAllOf(beginDate, endDate) + @" e 
 where e.selldate between :beginDate1 and :endDate1 and e.cardid =:cardId1  group by e.organ,e.cardid,e.posid,e.selldate,e.receipt,e.receid";
 
                 OdbcParameter[] para ={ 
@@ -56,6 +54,19 @@ where e.selldate between :beginDate1 and :endDate1 and e.cardid =:cardId1  group
             return new Dictionary<string, object>() { { "data", list }, { "MoneySum", totalMoney } };
         }
 
+        /// <summary>
+        /// 期间所跨各月的历史流水表（wuhis.sell_waste_allYYYYMM）合为一个子查询
+        /// </summary>
+        internal static string SellWasteAllOf(DateTime beginDate, DateTime endDate)
+        {
+            string sql = "";
+            for (DateTime month = new DateTime(beginDate.Year, beginDate.Month, 1); sql == "" || month <= endDate; month = month.AddMonths(1))
+            {
+                sql += (sql == "" ? "" : " union all ") + "select * from wuhis.sell_waste_all" + month.ToString("yyyyMM");
+            }
+            return "(" + sql + ")";
+        }
+
 
 
         /// <summary>
@@ -75,9 +86,13 @@ where e.selldate between :beginDate1 and :endDate1 and e.cardid =:cardId1  group
 
             foreach (string s in str)
             {
-                string sql = @"select cardid,organ,selldate,max(selltime) selltime,posid,receid,receipt,sum(sum_sell) sum_sell from sell_waste_day where type in ('单品销售','退货','更正') group by organ,selldate,cardid,posid,receid,receipt having convert(datetime,(convert(char,selldate,23)+' '+convert(char,selltime,14))) between :beginDate and :endDate;";
+                string sql = @"select cardid,organ,selldate,max(selltime) selltime,posid,receid,receipt,sum(sum_sell) sum_sell from sell_waste_day where type in ('单品销售','退货','更正') and (:receipt = '' or receipt = :receipt1) and (:posId = '' or posid = :posId1) group by organ,selldate,cardid,posid,receid,receipt having convert(datetime,(convert(char,selldate,23)+' '+convert(char,selltime,14))) between :beginDate and :endDate;";
 
                 OdbcParameter[] para ={
+                                      new OdbcParameter("receipt",receipt ?? ""),
+                                      new OdbcParameter("receipt1",receipt ?? ""),
+                                      new OdbcParameter("posId",posID ?? ""),
+                                      new OdbcParameter("posId1",posID ?? ""),
                                       new OdbcParameter("beginDate",beginDate.ToString("yyyy-MM-dd HH:mm:ss")),
                                       new OdbcParameter("endDate",endDate.ToString("yyyy-MM-dd HH:mm:ss"))
                                    };

@@ -26,7 +26,7 @@ namespace DAL
             {
                 new OdbcParameter("rows",pageSize),
                 new OdbcParameter("filter",(pageIndex-1)*pageSize+1),
-                 new OdbcParameter("tabName","comm_shop")
+                 new OdbcParameter("tabName",reportType)
             };
 
             return DAL.OdbcHelper.GetList<Comm_Shop>(conn, CommandType.Text, sql, para);

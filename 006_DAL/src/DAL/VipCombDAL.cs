@@ -89,6 +89,7 @@ namespace DAL
 					catch
 					{
 					}
+					throw;
 				}
 			}
 		}
