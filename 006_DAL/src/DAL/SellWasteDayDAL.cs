@@ -18,6 +18,8 @@ namespace DAL
 
             string[] str = conn.Split(',');
 
+            string history = SellWasteAllOf(beginDate, endDate);
+
             decimal totalMoney = 0;
             //依次查询每个数据源并汇总结果
             foreach (string s in str)
@@ -26,8 +28,8 @@ namespace DAL
 from sell_waste_day x where x.organ = e.organ and x.posid = e.posid and x.selldate = e.selldate and x.receipt = e.receipt and x.type in ('单品销售', '退货', '更正')) as sum_sell 
 from sell_waste_day  e where  e.selldate between :beginDate and :endDate and cardid = :cardId  group by e.organ,e.cardid,e.posid,e.selldate,e.receipt,e.receid  
 union
-select e.cardid,e.organ,e.selldate,max(e.selltime) selltime,e.PosID, e.receipt,(select  sum(sum_sell) from " + SellWasteAllOf(beginDate, endDate) + @" x 
-where x.organ = e.organ and x.posid = e.posid and x.selldate = e.selldate and x.receipt = e.receipt and x.type in ('单品销售', '退货', '更正')) as sum_sell from " + SellWasteAllOf(beginDate, endDate) + @" e 
+select e.cardid,e.organ,e.selldate,max(e.selltime) selltime,e.PosID, e.receipt,(select  sum(sum_sell) from " + history + @" x 
+where x.organ = e.organ and x.posid = e.posid and x.selldate = e.selldate and x.receipt = e.receipt and x.type in ('单品销售', '退货', '更正')) as sum_sell from " + history + @" e 
 where e.selldate between :beginDate1 and :endDate1 and e.cardid =:cardId1  group by e.organ,e.cardid,e.posid,e.selldate,e.receipt,e.receid";
 
                 OdbcParameter[] para ={ 
